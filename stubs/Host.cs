@@ -1,4 +1,4 @@
-// Plain stand-in for the host (BepInEx, TextMesh Pro, the game); HarmonyX's calls on Lib.Harmony.
+// Plain stand-in for the host (BepInEx, TextMesh Pro, the game); adds HarmonyX's calls to Lib.Harmony.
 using System;
 using System.Text.RegularExpressions;
 using TMPro;

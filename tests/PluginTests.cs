@@ -20,16 +20,22 @@ public class PluginTests
     {
         var plugin = new Plugin();
         Call(plugin, "Awake");
-        var datapad = new DatapadUI();
-        var validator = Update(datapad);
-        Assert.Same(validator, Update(datapad));
-        var typed = "<b>" + new string('a', 599);
-        var text = typed;
-        var pos = text.Length;
-        Assert.Equal('x', validator.Validate(ref text, ref pos, 'x'));
-        Assert.Equal('\0', validator.Validate(ref text, ref pos, 'y'));
-        Assert.Equal(typed + "x", text);
-        Call(plugin, "OnDestroy");
+        try
+        {
+            var datapad = new DatapadUI();
+            var validator = Update(datapad);
+            Assert.Same(validator, Update(datapad));
+            var typed = "<b>" + new string('a', 599);
+            var text = typed;
+            var pos = text.Length;
+            Assert.Equal('x', validator.Validate(ref text, ref pos, 'x'));
+            Assert.Equal('\0', validator.Validate(ref text, ref pos, 'y'));
+            Assert.Equal(typed + "x", text);
+        }
+        finally
+        {
+            Call(plugin, "OnDestroy");
+        }
         Assert.Null(Update(new DatapadUI()));
     }
 }
